@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace CalroLio.Bradarex.Library
+{
+    public class BradarexApp : Application
+    {
+    }
+}

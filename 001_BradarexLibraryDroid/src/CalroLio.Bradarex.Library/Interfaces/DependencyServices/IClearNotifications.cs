@@ -1,0 +1,7 @@
+namespace CalroLio.Bradarex.Library.Interfaces.DependencyServices
+{
+    public interface IClearNotifications
+    {
+        void ClearAllNotifications();
+    }
+}

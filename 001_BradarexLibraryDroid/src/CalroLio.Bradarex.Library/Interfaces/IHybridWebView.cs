@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace CalroLio.Bradarex.Library.Interfaces
+{
+    public interface IHybridWebView
+    {
+        Task<string> CSharpToJavascript(string script);
+
+        void HideKeyboard();
+    }
+}

@@ -1,0 +1,9 @@
+using Xamarin.Forms;
+
+namespace CalroLio.Bradarex.Library.Views
+{
+    public class OGButton : Button
+    {
+        public bool AndroidNoRoundedCorners { get; set; }
+    }
+}
