@@ -6,7 +6,6 @@ using Android.OS;
 using Microsoft.AppCenter;
 using Microsoft.AppCenter.Crashes;
 using CalroLio.Bradarex.Library.Extensions;
-using Plugin.CurrentActivity;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 

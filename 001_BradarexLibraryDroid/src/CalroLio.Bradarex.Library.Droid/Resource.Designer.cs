@@ -8,6 +8,22 @@ namespace CalroLio.Bradarex.Library.Droid {
 	/// </summary>
 	public partial class Resource {
 		
+		public partial class Layout {
+			
+			// aapt resource value: 0x7f0b0000
+			public static int Tabbar = 2131427328;
+			
+			// aapt resource value: 0x7f0b0001
+			public static int Toolbar = 2131427329;
+			
+			static Layout() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Layout() {
+			}
+		}
+		
 		public partial class Styleable {
 			
 			private Styleable() {
