@@ -1,0 +1,8 @@
+using CalroLio.Bradarex.Library;
+
+namespace CalroLio.Bradarex.Engels
+{
+    public class App : BradarexApp
+    {
+    }
+}
