@@ -90,9 +90,9 @@ public class BradarexTests
         string sent = null;
         second.ActionInvoked += (sender, data) => sent = data;
         renderer.SetElement(second);
-        first.BindingContext = null;
+        first.BindingContext = await second.Functions.CSharpToJavascript("page = 5");
         Assert.Null(first.Functions);
-        Assert.Equal(("2", "hi"), (await second.Functions.CSharpToJavascript("bradarexApp('hi'), page"), sent));
+        Assert.Equal(("5", "hi"), (await second.Functions.CSharpToJavascript("bradarexApp('hi'), page"), sent));
 
         var keyboard = (InputMethodManager)activity.GetSystemService(Android.Content.Context.InputMethodService);
         keyboard.ShowSoftInput(activity.CurrentFocus = new EditText(activity), 0);
