@@ -77,6 +77,7 @@ public class BradarexTests
         var js = view.Functions;
         Assert.Equal(("10", "\"abc\"", "null"), (await js.CSharpToJavascript("twice(5)"), await js.CSharpToJavascript("'abc'"), await js.CSharpToJavascript("bradarexApp('hi')")));
         Assert.Equal("hi", sent);
+        await Assert.ThrowsAsync<Jint.Runtime.JavaScriptException>(() => js.CSharpToJavascript("var o = {}; o.o = o; o").WaitAsync(TimeSpan.FromSeconds(5)));
     }
 
     [Fact]

@@ -20,9 +20,9 @@ namespace CalroLio.Bradarex.Library.Droid.Extensions
                         comp.SetResult(map);
                     }));
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    return;
+                    comp.SetException(ex);
                 }
             });
             return comp.Task;
