@@ -10,8 +10,8 @@ namespace CalroLio.Bradarex.Library.Droid
     {
         public abstract Type MainActivityType { get; }
 
-        protected MainApplication(IntPtr handle, JniHandleOwnership transer)
-            : base(handle, transer)
+        protected MainApplication(IntPtr handle, JniHandleOwnership transfer)
+            : base(handle, transfer)
         {
         }
 

@@ -13,8 +13,8 @@ namespace CalroLio.Bradarex.Engels.Droid
     {
         public override Type MainActivityType => typeof(SplashScreenActivity);
 
-        public MainApplication(IntPtr handle, JniHandleOwnership transer)
-            : base(handle, transer)
+        public MainApplication(IntPtr handle, JniHandleOwnership transfer)
+            : base(handle, transfer)
         {
         }
     }
