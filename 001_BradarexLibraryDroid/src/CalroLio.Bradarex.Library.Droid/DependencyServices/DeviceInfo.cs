@@ -25,8 +25,7 @@ namespace CalroLio.Bradarex.Library.Droid.DependencyServices
 
         public async Task<string> GetFirebaseDeviceID()
         {
-            Task<Java.Lang.Object> task = FirebaseInstallations.Instance.GetId().AsAsync<Java.Lang.Object>();
-            return (await task).ToString();
+            return (await FirebaseInstallations.Instance.GetId().AsAsync<Java.Lang.Object>()).ToString();
         }
 
         public async Task<string> GetFirebaseToken()

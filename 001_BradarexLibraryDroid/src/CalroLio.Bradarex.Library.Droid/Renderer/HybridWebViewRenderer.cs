@@ -78,8 +78,7 @@ namespace CalroLio.Bradarex.Library.Droid.Renderer
         {
             if (Control != null)
             {
-                var result = await Control.EvaluateJavascript(script);
-                return result;
+                return await Control.EvaluateJavascript(script);
             }
 
             return null;
