@@ -16,8 +16,7 @@ using Object = Java.Lang.Object;
 [assembly: ExportRenderer(typeof(HybridWebView), typeof (HybridWebViewRenderer))]
 namespace CalroLio.Bradarex.Library.Droid.Renderer
 {
-    public class
-        HybridWebViewRenderer : ViewRenderer<HybridWebView, Android.Webkit.WebView>, IHybridWebView
+    public class HybridWebViewRenderer : ViewRenderer<HybridWebView, Android.Webkit.WebView>, IHybridWebView
     {
         private readonly Context context;
 
