@@ -15,9 +15,9 @@ namespace CalroLio.Bradarex.Library.Droid.Extensions
             {
                 try
                 {
-                    webview.EvaluateJavascript(script, new EvaluateJavascriptCallback((map) =>
+                    webview.EvaluateJavascript(script, new EvaluateJavascriptCallback((result) =>
                     {
-                        comp.SetResult(map);
+                        comp.SetResult(result);
                     }));
                 }
                 catch (Exception ex)
