@@ -114,7 +114,7 @@ namespace Android.OS
     public class Bundle { }
     public interface IBinder { }
     public class Binder : IBinder { }
-    public enum BuildVersionCodes { Q = 29 }
+    public enum BuildVersionCodes { Kitkat = 19, M = 23, Q = 29 }
 
     public static class Build
     {

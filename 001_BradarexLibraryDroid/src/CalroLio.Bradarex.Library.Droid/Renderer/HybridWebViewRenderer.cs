@@ -103,7 +103,7 @@ namespace CalroLio.Bradarex.Library.Droid.Renderer
                 base.OnPageFinished(view, url);
                 var injectScriptFunction = "javascript: function bradarexApp(x){JSBridge.InvokeAction(x);}";
 
-                if ((int) Android.OS.Build.VERSION.SdkInt >= 19)
+                if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Kitkat)
                 {
                     view.EvaluateJavascript(injectScriptFunction, null);
                     return;

@@ -35,7 +35,7 @@ namespace CalroLio.Bradarex.Library.Droid.Renderer
                 Control.SetBackgroundColor(Android.Graphics.Color.Transparent);
                 Control.SetPadding(Control.PaddingLeft, Control.PaddingTop, Control.PaddingRight, Control.PaddingTop);
                 Control.Gravity = GravityFlags.CenterVertical;
-                if ((int)Build.VERSION.SdkInt >= 23) Control.SetForegroundGravity(GravityFlags.CenterVertical);
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.M) Control.SetForegroundGravity(GravityFlags.CenterVertical);
             }
         }
     }
